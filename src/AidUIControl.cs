@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class AidUIControl : MonoBehaviour {
+
+	[System.Serializable]
+	public class UIRegionCon{
+		public float x;
+		public float y;
+		public int width;
+		public int height;
+	}
+
+	public UIRegionCon[] uirs;
+	private UITexture uisp;
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	/// <summary>
+	/// Moves and resizes this widget to the region stored at index; index must be within uirs, and
+	/// uisp must be assigned before this is called because nothing in this class sets it.
+	/// </summary>
+	public void UpdateUISprite(int index){
+		uisp.SetDimensions(uirs[index].width, uirs[index].height);
+		transform.localPosition = new Vector3(uirs[index].x,uirs[index].y,0);
+	}
+
+}

@@ -1,0 +1,102 @@
+using UnityEngine;
+
+/// <summary>
+/// Shoe button. The suffix after nine characters is appended to "xie", not the folder-style
+/// category name.
+/// </summary>
+public class DressUpClothesMatter_xiezi : MonoBehaviour 
+{
+	public GameObject usp;
+	public int width;
+	public int height;
+	public float posX;
+	public float posY;
+	public int ilevel;
+	private string sspriteName;
+	public int iexistCondition = -1;
+	
+	private DressUpTask dut;
+	private UISprite childUSp;
+	private DressUpShowLevel dusl;
+	void Start () 
+	{
+		sspriteName = this.name.Substring(9,this.name.Length-9);
+		SetBoxCollideResize();
+		dut = FindObjectOfType(typeof(DressUpTask)) as DressUpTask;
+		childUSp = transform.GetComponentInChildren<UISprite>() as UISprite;
+		dusl = FindObjectOfType(typeof(DressUpShowLevel)) as DressUpShowLevel;
+		ResizeTexture();
+	}
+	
+	void OnClick()
+	{
+		// Same shoes already loaded, so they are toggled without reloading.
+		if(usp.GetComponent<UITexture>().mainTexture.name == ("xie"+ sspriteName))
+		{
+			usp.SetActive(!usp.activeSelf);
+		}
+		else
+		{
+			// Progress for the outgoing shoes is cleared before the swap.
+			dut.UpdateTaskState(usp.GetComponent<UITexture>().mainTexture.name,false);
+			Texture2D t2d = Resources.Load("cloth/" + "xie"+ sspriteName,typeof(Texture2D)) as Texture2D;
+			if(t2d ==  null)
+				return;
+			dusl.ShowExistCondition(iexistCondition);
+			usp.GetComponent<UITexture>().mainTexture = t2d;
+			usp.GetComponent<UITexture>().depth = ilevel;
+			width = t2d.width;
+			height = t2d.height;
+			width = t2d.width;
+			height = t2d.height;
+			// Frees the replaced texture and forces a collection.
+			Resources.UnloadUnusedAssets();
+			System.GC.Collect();
+			usp.gameObject.SetActive(true);
+			// 7 is this category's slot in the level display.
+			dusl.SetExistCondition(7,iexistCondition);
+		}
+		int itempWidth = Mathf.RoundToInt(width);
+		int itempHeight = Mathf.RoundToInt(height);
+		usp.GetComponent<UITexture>().SetDimensions(itempWidth,itempHeight);
+		usp.transform.localPosition = new Vector3(posX,-posY,0);
+		dut.UpdateTaskState(childUSp.spriteName,usp.gameObject.activeSelf);
+		DressGameControl dgc = FindObjectOfType(typeof(DressGameControl)) as DressGameControl;
+		dgc.SetTaskContentDisActive();	
+	}
+	
+	
+	void SetBoxCollideResize()
+	{
+		BoxCollider boxcollide =this.GetComponent<BoxCollider>();
+		UIGrid ug = this.transform.parent.GetComponent<UIGrid>();
+		boxcollide.size = new Vector2(ug.cellWidth,ug.cellHeight);
+	}
+	
+	/// <summary>
+	/// Fits the icon into the cell by its limiting side at half size.
+	/// </summary>
+	void ResizeTexture()
+	{
+		UIGrid ug = this.transform.parent.GetComponent<UIGrid>();
+		float iparentwidth = ug.cellWidth/ ug.cellHeight;
+	
+		UISprite usp = this.transform.GetChild(0).GetComponent<UISprite>();
+		Vector4 vect = usp.drawingDimensions;
+		float includeUGwidth =  vect.z/vect.w;
+		float scale = 1;
+		if( iparentwidth > includeUGwidth)
+		{
+			scale = ug.cellHeight/vect.w;
+			
+		}
+		else
+		{
+			scale = ug.cellWidth/vect.z;
+		}
+		
+		int iItemwidth = Mathf.RoundToInt(usp.width*scale*0.5f);
+		int iItemheight =Mathf.RoundToInt(usp.height *scale*0.5f);
+		usp.transform.localScale = Vector3.one*scale*0.5f;
+	}
+}
