@@ -35,3 +35,20 @@ public class DelegateEvent : MonoBehaviour {
 		}
 	}
 }
+
+// 游戏状态
+public enum DressUpState {
+	Init,
+	Aid,
+	ClothesMatter,
+	ClothesPress,
+	Drama,
+	DressUpLibrary,
+	HomePage,
+	MainMenu,
+	Mall,
+	TaskOver,
+	Photo,
+	TaskSubmit,
+	icontrol
+}

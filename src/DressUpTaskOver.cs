@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using Mogoson.Coroutine;
 
 public class DressUpTaskOver : MonoBehaviour
 {

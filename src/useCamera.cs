@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.IO;
 
-public class UsCamrea : MonoBehaviour
+public class useCamera : MonoBehaviour
 {
 	//调用系统摄像头工具
 	public static WebCamTexture webTex;
@@ -31,6 +31,10 @@ public class UsCamrea : MonoBehaviour
 
 	private AndroidJavaClass jc;
 	private AndroidJavaObject jo;
+	//装扮库已加载的图片
+	private ArrayList alPicture = new ArrayList ();
+	//装扮库的位置数
+	const int ilibraryCount = 20;
 	
 	void Start ()
 	{
@@ -216,8 +220,80 @@ public class UsCamrea : MonoBehaviour
 		//计算bit[]的长度
 		int len = byt.Length;
 		//存储图片，存储路径+存储名称+存储后缀
-		File.WriteAllBytes (Application.dataPath + "/Resources/Photo/" + Time.deltaTime + ".jpg", byt);
+		File.WriteAllBytes (Application.dataPath + "/Resources/Photo/" + System.DateTime.Now.Ticks + ".jpg", byt);
 
 	}
 	
+	//保存当前画面到装扮库，装扮库已满时提示
+	public void SaveImage ()
+	{
+		StartCoroutine (SaveScreen ());
+	}
+
+	IEnumerator SaveScreen ()
+	{
+		yield return new WaitForEndOfFrame ();
+		Directory.CreateDirectory (Application.dataPath + "/Resources/Photo/");
+		if (Directory.GetFiles (Application.dataPath + "/Resources/Photo/").Length >= ilibraryCount) {
+			WindowPopup wp = FindObjectOfType (typeof(WindowPopup)) as WindowPopup;
+			wp.ShowSavePictureNumberFull (true);
+			yield break;
+		}
+		t = new Texture2D (Screen.width, Screen.height);
+		t.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0, false);
+		t.Apply ();
+		StartCoroutine (getTexture2d ());
+	}
+
+	//停止摄像头
+	public void StopCamera ()
+	{
+		if (webTex != null) {
+			BackAndCloseCamera ();
+		}
+	}
+
+	//加载装扮库图片到图库栏
+	public void GetPictureList ()
+	{
+		HandleLibraryScrollview hls = FindObjectOfType (typeof(HandleLibraryScrollview)) as HandleLibraryScrollview;
+		alPicture = new ArrayList (Resources.LoadAll ("Photo"));
+		if (alPicture.Count > ilibraryCount) {
+			alPicture.RemoveRange (ilibraryCount, alPicture.Count - ilibraryCount);
+		}
+		for (int i = 0; i < alPicture.Count; i++) {
+			Texture2D tex = (Texture2D)alPicture [i];
+			hls.AddLibraryClone (i, tex, tex.name);
+		}
+		hls.SetPictureTotalCount (alPicture.Count);
+	}
+
+	public void ClearLibrary ()
+	{
+		alPicture.Clear ();
+	}
+
+	//隐藏图库栏的位置
+	public void ClearLibraryUG ()
+	{
+		HandleLibraryScrollview hls = FindObjectOfType (typeof(HandleLibraryScrollview)) as HandleLibraryScrollview;
+		foreach (UITexture ut in hls.utLibrarys) {
+			ut.transform.parent.gameObject.SetActive (false);
+		}
+	}
+
+	public void DeleteLocalFile (string name)
+	{
+		File.Delete (Application.dataPath + "/Resources/Photo/" + name + ".jpg");
+	}
+
+	public void resetPictureListByName (string name)
+	{
+		for (int i = 0; i < alPicture.Count; i++) {
+			if (((Texture2D)alPicture [i]).name == name) {
+				alPicture.RemoveAt (i);
+				break;
+			}
+		}
+	}
 }
