@@ -77,7 +77,7 @@ namespace DressUp.Host
 					return Show() + Logged();
 				case "quit":
 					Application.Quit();
-					return Logged() + "quit\n";
+					return Logged();
 				default:
 					return "commands: click NAME, drag NAME [DX DY], swipe NAME X, key KEY, gui TEXT, wait SECONDS, show, quit\n";
 			}
@@ -131,13 +131,17 @@ namespace DressUp.Host
 			GameObject[] panels = { dgc.goHomePage, dgc.goMainMenu, dgc.goClothesPress, dgc.goClothesMatter, dgc.goDrama, dgc.goTaskTip, dgc.goTaskSubmit,
 				dgc.goTaskOver, dgc.goMall, dgc.goPhoto, dgc.goFingerGesture, dgc.goDressLibrary, dgc.goAid };
 			sb.Append("panels: ").Append(string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name))).Append('\n');
-			GameObject bg = GameObject.Find("Background");
+			GameObject bg = GameObject.Find("Texture_background");
 			sb.Append("background: ").Append(bg.GetComponent<UITexture>().mainTexture.name).Append('\n');
 			List<GameObject> tappable = Objects().Where(g => g.activeInHierarchy && g.GetComponent<BoxCollider>() != null
-				&& g.GetComponent<MonoBehaviour>() != null && g.name != "Background" && g.name != "mote" && g.transform.parent.name != "Mote").ToList();
+				&& g.GetComponent<MonoBehaviour>() != null && g.name != "Texture_background" && g.name != "mote" && g.transform.parent.name != "Mote").ToList();
 			sb.Append("buttons: ").Append(string.Join(" ", tappable.Select(g => Describe(g, tappable)))).Append('\n');
 			foreach (UILabel l in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)).Cast<UILabel>().Where(l => l.text.Length > 0))
 				sb.Append("label ").Append(l.transform.parent.name).Append('/').Append(l.name).Append(": ").Append(l.text.Replace("\n", " / ")).Append('\n');
+			string[] shown = { "Relation", "TextureBottom", "Sprite_mote_men", "Sprite_mote_women", "Sprite_taskover", "Texture_pingfen",
+				"Texture_content", "Texture_video", "Share", "MallBack", "Hudie1", "Hudie2" };
+			sb.Append("shown: ").Append(string.Join(" ", Objects().Where(g => g.activeInHierarchy && shown.Contains(g.name))
+				.Select(g => g.GetComponent<Hudie>() != null ? g.name + "[" + g.GetComponent<UISprite>().spriteName + "]" : g.name))).Append('\n');
 			UISprite over = dgc.goTaskOver.activeSelf ? dgc.goTaskOver.transform.Find("Texture_over").GetComponent<UISprite>() : null;
 			if (over != null) sb.Append("result: ").Append(over.spriteName).Append('\n');
 			GameObject mote = GameObject.Find("mote");

@@ -22,7 +22,8 @@ namespace DressUp.Host
 				if (line.Trim().Length == 0) continue;
 				Console.Write(Game.Execute(line));
 			}
-			if (!Player.QuitRequested) Application.Quit();
+			if (Player.QuitRequested) Console.WriteLine("the game has quit");
+			else Application.Quit();
 			return 0;
 		}
 	}

@@ -81,7 +81,7 @@ namespace DressUp.Host
 			DressUpTaskRecord dutr = config.AddComponent<DressUpTaskRecord>();
 
 			GameObject root = Go("UI Root", null);
-			GameObject background = Go("Background", root);
+			GameObject background = Go("Texture_background", root);
 			background.AddComponent<BoxCollider>();
 			background.AddComponent<UITexture>().mainTexture = Resources.Load("ui_scene/bj_woshi") as Texture;
 			background.AddComponent<DressUpBackground>();
@@ -92,7 +92,7 @@ namespace DressUp.Host
 			GameObject mote = Go("mote", root);
 			mote.AddComponent<BoxCollider>();
 			mote.AddComponent<Fingertest>();
-			DressUpMote dum = mote.AddComponent<DressUpMote>();
+			DressUpMote dum = config.AddComponent<DressUpMote>();
 			GameObject body = Go("Mote", mote);
 			GameObject[] slot = new GameObject[Slots.Length];
 			for (int i = 0; i < Slots.Length; i++)
@@ -213,7 +213,7 @@ namespace DressUp.Host
 				for (int t = 1; t <= 3; t++)
 				{
 					GameObject b = Button("Button_hot1" + t, story, "ui_juqing1");
-					b.AddComponent<UIButton>();
+					b.AddComponent<UIButton>().normalSprite = "ui_juqing1";
 					task[t - 1] = b.AddComponent<DressUpDrama>();
 					task[t - 1].goRelation = relation;
 					task[t - 1].goBanshenxiang = figure;

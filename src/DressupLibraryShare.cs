@@ -34,13 +34,13 @@ public class DressupLibraryShare : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Removes the grid entry first and repositions the grid, then deletes the saved file and its
-	/// list entry by the name stored in ShowLibraryShare.
+	/// Hides the grid entry first (its slot stays for the next listing) and repositions the grid,
+	/// then deletes the saved file and its list entry by the name stored in ShowLibraryShare.
 	/// </summary>
 	public void DeleteLibraryShare ()
 	{
 		HideLibraryShare ();
-		Destroy (goGridObject);
+		goGridObject.SetActive (false);
 		ug.Reposition ();
 		// Set alongside Reposition so the grid also lays out again on its next update.
 		ug.repositionNow = true;

@@ -48,9 +48,8 @@ public class HandleLibraryScrollview : MonoBehaviour {
 		if (index<0 || index>19) {
 			return;
 		}
-		// This drops the reference from the array, so a later AddLibraryClone on the same index
-		// fails on null.
-		utLibrarys[index]=null;
+		// Drops the slot's picture; the slot itself stays for the next AddLibraryClone.
+		utLibrarys[index].mainTexture=null;
 	}
 
 	public void ClearLibraryPhoto(){

@@ -112,7 +112,7 @@ public class WindowPopup : MonoBehaviour {
 				xinshou.ShowXinshouYincangindex(8,false);
 			}
 
-			windowSwitch=false;
+			ShowSaveMessage(false);
 			DressupGlobalHuchi.SetDressupGlobalHuchiActive();
 		}
     }
@@ -233,7 +233,7 @@ public class WindowPopup : MonoBehaviour {
 	
 	/// <summary>
 	/// When the save message is visible, this hides it. Otherwise it shows the message after 0.5 s,
-	/// and repeated calls restart that delay. delayShow does not set bcurrentVisible.
+	/// and repeated calls restart that delay.
 	/// </summary>
 	public void ShowSaveMessageCheckSelf(){
 		if (bcurrentVisible) {
@@ -248,7 +248,7 @@ public class WindowPopup : MonoBehaviour {
 
 	void delayShow(){		
 		windowSwitch=true;
-		windowSwitch=true;
+		bcurrentVisible=true;
 	}
 
 

@@ -221,9 +221,9 @@ namespace UnityEngine
 	{
 		public delegate void WindowFunction(int id);
 
-		static List<string> pass = new List<string>();
+		static List<(int id, string line)> pass = new List<(int, string)>();
+		static int window = -1;
 		static string pressed;
-		static bool pressUsed;
 
 		public static GUISkin skin { get; private set; } = new GUISkin();
 
@@ -232,30 +232,33 @@ namespace UnityEngine
 
 		public static void Press(string text) { pressed = text; }
 
-		internal static void Reset() { pass = new List<string>(); LastPass = new List<string>(); pressed = null; }
-		internal static void BeginPass() { pass = new List<string>(); pressUsed = false; }
+		internal static void Reset() { pass.Clear(); LastPass = new List<string>(); pressed = null; }
+		internal static void BeginPass() { pass = new List<(int, string)>(); }
 
 		internal static void EndPass()
 		{
-			LastPass = pass;
-			if (pressUsed || pressed != null) pressed = null;
+			LastPass = pass.Select(p => p.line).ToList();
+			pressed = null;
 		}
 
+		// Windows sharing an id are one window: the last one drawn in a pass is the one shown.
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
-			pass.Add("window " + clientRect.width + "x" + clientRect.height + " at " + clientRect.x + "," + clientRect.y);
+			pass.RemoveAll(p => p.id == id);
+			pass.Add((id, "window " + clientRect.width + "x" + clientRect.height + " at " + clientRect.x + "," + clientRect.y));
+			window = id;
 			func(id);
+			window = -1;
 			return clientRect;
 		}
 
-		public static void Label(Rect position, string text) { pass.Add("label: " + text); }
+		public static void Label(Rect position, string text) { pass.Add((window, "label: " + text)); }
 
 		public static bool Button(Rect position, string text)
 		{
-			pass.Add("button: " + text);
+			pass.Add((window, "button: " + text));
 			if (pressed != text) return false;
 			pressed = null;
-			pressUsed = true;
 			return true;
 		}
 	}
