@@ -87,9 +87,16 @@ namespace DressUp.Host
 
 		static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
+		/// <summary>The one active object of that name or path, else null.</summary>
+		public static GameObject Find(string path)
+		{
+			List<GameObject> found = Objects().Where(g => Matches(g, path)).ToList();
+			return found.Count == 1 ? found[0] : null;
+		}
+
 		static string Target(string path, out GameObject go)
 		{
-			List<GameObject> found = Objects().Where(g => g.activeInHierarchy && Matches(g, path)).ToList();
+			List<GameObject> found = Objects().Where(g => Matches(g, path)).ToList();
 			go = found.Count == 1 ? found[0] : null;
 			if (found.Count == 0) return "no active object " + path + "\n";
 			if (found.Count > 1) return path + " is not unique, give its parent: " + string.Join(", ", found.Select(g => g.transform.parent.name + "/" + g.name)) + "\n";
@@ -158,6 +165,8 @@ namespace DressUp.Host
 				}
 				sb.Append('\n');
 			}
+			DressUpAidProgress aid = UnityEngine.Object.FindObjectOfType(typeof(DressUpAidProgress)) as DressUpAidProgress;
+			if (aid != null) sb.Append("help page at ").Append(aid.transform.localPosition.x).Append(", dots: ").Append(string.Join(" ", aid.sps.Select(d => d.spriteName))).Append('\n');
 			AudioListener al = UnityEngine.Object.FindObjectOfType(typeof(AudioListener)) as AudioListener;
 			sb.Append("sound: ").Append(al.enabled ? "on" : "off").Append('\n');
 			if (GUI.LastPass.Count > 0) sb.Append("popup: ").Append(string.Join(" | ", GUI.LastPass)).Append('\n');

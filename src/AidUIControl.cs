@@ -14,7 +14,7 @@ public class AidUIControl : MonoBehaviour {
 	private UITexture uisp;
 	// Use this for initialization
 	void Start () {
-
+		uisp = GetComponent<UITexture>();
 	}
 	
 	// Update is called once per frame
@@ -23,8 +23,8 @@ public class AidUIControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Moves and resizes this widget to the region stored at index; index must be within uirs, and
-	/// uisp must be assigned before this is called because nothing in this class sets it.
+	/// Moves and resizes this widget (the UITexture Start finds) to the region stored at index;
+	/// index must be within uirs.
 	/// </summary>
 	public void UpdateUISprite(int index){
 		uisp.SetDimensions(uirs[index].width, uirs[index].height);

@@ -414,12 +414,12 @@ public bool GetTaskState(){
 		int icount = currentTask.ClothSeriess.Length;
 		bool orderJudge = true;
 		for (int i = 0; i < icount; i++) {
-			orderJudge=true;
 			// b is still true at this point, so the loop stops after index 0 and only
 			// ClothSeriess[0] decides the result. An empty ClothSeriess leaves orderJudge true.
 			if(i > 0 && b){
 				break;
 			}
+			orderJudge=true;
 			for( int j=0,jcount=currentTask.ClothSeriess[i].ClothSelectStates.Length;j<jcount;j++){
 				if(!currentTask.ClothSeriess[i].ClothSelectStates[j].bselect
                         && currentTask.ClothSeriess[i].ClothSelectStates[j].sclothesName !="-1"){

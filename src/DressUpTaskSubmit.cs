@@ -48,7 +48,7 @@ public class DressUpTaskSubmit : MonoBehaviour
         
 
         // Global lock: while set, every button here ignores clicks; it is set just below and
-        // cleared only by the task-tip branch in the code shown.
+        // cleared by the two tip branches, which only toggle a panel.
         if (DressupGlobalHuchi.GetDressupGlobalHuchi ()) {
             return;
         }
@@ -82,6 +82,7 @@ public class DressUpTaskSubmit : MonoBehaviour
 			DressUpTask dut = FindObjectOfType (typeof(DressUpTask)) as DressUpTask;
 			UILabel lbl = transform.FindChild ("Texture_content").FindChild ("Label").GetComponent<UILabel> ();
 			lbl.text = dut.GetContent ();
+			DressupGlobalHuchi.SetDressupGlobalHuchiActive ();
 		} else if (name == "ButtonTask_tip") {
 			GameObject DressUpTaskContent = transform.FindChild ("Texture_content").gameObject;
 			DressUpTaskContent.SetActive (!DressUpTaskContent.activeSelf);

@@ -1,6 +1,6 @@
 // Starts the game as the host does, in a fresh copy of Assets/Resources and fresh prefs, and
-// reaches its objects by name for the tests. Tests run one at a time: the game keeps state in
-// statics, as a Unity player does.
+// reaches its objects for the tests. Tests run one at a time: the game keeps state in statics,
+// as a Unity player does.
 using System.IO;
 using System.Linq;
 using DressUp.Host;
@@ -15,8 +15,7 @@ namespace DressUp.Tests
 	{
 		public static string Assets { get; private set; }
 
-		/// <summary>A fresh start; the tutorial is finished unless asked otherwise. Prefs given as
-		/// "key", value pairs are saved before the start.</summary>
+		/// <summary>A fresh start, the tutorial finished unless asked otherwise, with these prefs saved.</summary>
 		public static void Start(bool tutorial = false, params (string key, int value)[] prefs)
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "dressup-" + Path.GetRandomFileName());
@@ -33,27 +32,39 @@ namespace DressUp.Tests
 			if (!tutorial) PlayerPrefs.SetInt("syvarel.xinshoujiaoxue", 1);
 			foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
 			PlayerPrefs.Save();
+			Restart();
+		}
+
+		/// <summary>Starts again with the same files and prefs, as a second run of the player.</summary>
+		public static void Restart()
+		{
 			DressGameControl.SetDressGameState(DressUpState.Init);
 			DressupGlobalHuchi.bDressupGlobalHuchi = false;
 			useCamera.webTex = null;
 			Game.Start(Assets, Application.persistentDataPath);
 		}
 
+		/// <summary>Runs the commands, failing on one the host could not carry out.</summary>
 		public static string Do(params string[] commands)
 		{
-			return string.Concat(commands.Select(Game.Execute));
+			string said = string.Concat(commands.Select(Game.Execute));
+			Assert.DoesNotContain("no active object", said);
+			Assert.DoesNotContain("not unique", said);
+			return said;
 		}
 
 		public static GameObject Find(string path)
 		{
-			return Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Select(t => t.gameObject)
-				.Single(g => (g.transform.parent == null ? "" : g.transform.parent.name + "/") .EndsWith(path.Contains("/") ? path.Substring(0, path.LastIndexOf('/') + 1) : "") && g.name == path.Split('/').Last());
+			GameObject go = Game.Find(path);
+			Assert.True(go != null, path + " is not shown");
+			return go;
 		}
 
-		public static T Get<T>() where T : Object
-		{
-			return (T)Object.FindObjectOfType(typeof(T));
-		}
+		public static bool Shown(string path) { return Game.Find(path) != null; }
+
+		public static T Get<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
+
+		public static string Texture(string path) { return Find(path).GetComponent<UITexture>().mainTexture.name; }
 
 		public static string[] Errors()
 		{
@@ -63,7 +74,7 @@ namespace DressUp.Tests
 		public static string[] Photos()
 		{
 			string dir = Path.Combine(Assets, "Resources", "Photo");
-			return Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
+			return Directory.Exists(dir) ? Directory.GetFiles(dir).OrderBy(f => f).ToArray() : new string[0];
 		}
 	}
 }
