@@ -329,9 +329,10 @@ public class DressGameControl : MonoBehaviour
         yield return 1;
         if (isDrag)
         {
-            // AddComponent runs on every entry to ClothesPress; the matching Destroy runs on
-            // HomePage.
-            UIDragObject udo = goMoto.transform.GetChild(0).gameObject.AddComponent<UIDragObject>();
+            // Added on entering ClothesPress unless it is already there; destroyed on HomePage.
+            UIDragObject udo = goMoto.transform.GetChild(0).GetComponent<UIDragObject>();
+            if (udo == null)
+                udo = goMoto.transform.GetChild(0).gameObject.AddComponent<UIDragObject>();
             udo.target = goMoto.transform.GetChild(0);
         }
         else
