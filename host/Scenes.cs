@@ -268,7 +268,7 @@ namespace DressUp.Host
 			GameObject still = Widget<UITexture>("xiangPian", photo).gameObject;
 			GameObject qiu = Go("qiu", photo);
 			useCamera[] cams = new[] { cam }.Concat(new[] { "paizhao", "xiangJiFanHui" }.Select(n => Button<useCamera>(n, photo)))
-				.Concat(new[] { "baoCun", "fangQi" }.Select(n => Button<useCamera>(n, frame))).ToArray();
+				.Concat(new[] { "baoCun", "fangQi" }.Select(n => Button<useCamera>(n, photo))).ToArray();
 			foreach (useCamera c in cams)
 			{
 				c.goVideo = video;

@@ -233,8 +233,7 @@ public class useCamera : MonoBehaviour
 	IEnumerator SaveScreen ()
 	{
 		yield return new WaitForEndOfFrame ();
-		Directory.CreateDirectory (Application.dataPath + "/Resources/Photo/");
-		if (Directory.GetFiles (Application.dataPath + "/Resources/Photo/").Length >= ilibraryCount) {
+		if (Directory.GetFiles (Application.dataPath + "/Resources/Photo/", "*.jpg").Length >= ilibraryCount) {
 			WindowPopup wp = FindObjectOfType (typeof(WindowPopup)) as WindowPopup;
 			wp.ShowSavePictureNumberFull (true);
 			yield break;

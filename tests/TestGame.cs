@@ -21,7 +21,7 @@ namespace DressUp.Tests
 			string dir = Path.Combine(Path.GetTempPath(), "dressup-" + Path.GetRandomFileName());
 			Assets = Path.Combine(dir, "Assets");
 			string source = Path.Combine(Game.FindAssets(), "Resources");
-			foreach (string f in Directory.GetFiles(source, "*", SearchOption.AllDirectories).Where(f => !f.Contains("Photo")))
+			foreach (string f in Directory.GetFiles(source, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith(".jpg")))
 			{
 				string to = Path.Combine(Assets, "Resources", Path.GetRelativePath(source, f));
 				Directory.CreateDirectory(Path.GetDirectoryName(to));
@@ -74,7 +74,7 @@ namespace DressUp.Tests
 		public static string[] Photos()
 		{
 			string dir = Path.Combine(Assets, "Resources", "Photo");
-			return Directory.Exists(dir) ? Directory.GetFiles(dir).OrderBy(f => f).ToArray() : new string[0];
+			return Directory.GetFiles(dir, "*.jpg").OrderBy(f => f).ToArray();
 		}
 	}
 }
