@@ -190,7 +190,7 @@ namespace DressUp.Host
 			GameObject relation = Go("Relation", drama);
 			relation.tag = "TitleTip";
 			Widget<UILabel>("Label", relation);
-			GameObject taskDone = Widget<UISprite>("Sprite_taskover", drama).gameObject;
+			GameObject taskDone = Widget<UISprite>("Sprite_taskover", drama, false).gameObject;
 			GameObject mask = Go("Texture_mengban", drama);
 			mask.AddComponent<BoxCollider>();
 			mask.AddComponent<DressUpJuqingMengBan>();

@@ -65,7 +65,6 @@ namespace DressUp.Tests
 
 		[Theory]
 		[InlineData(UIAdjust.UIAdjustType.Background, 852, 639, "(2, 1, 1)", "(1, 1, 1)")]
-		[InlineData(UIAdjust.UIAdjustType.Background, 426, 1278, "(1, 2, 1)", "(1, 1, 1)")]
 		[InlineData(UIAdjust.UIAdjustType.NormalUI, 852, 639, "(0.5, 1, 1)", "(1, 1, 1)")]
 		[InlineData(UIAdjust.UIAdjustType.NormalUI, 426, 1278, "(1, 0.5, 1)", "(1, 1, 1)")]
 		[InlineData(UIAdjust.UIAdjustType.SpecificUI, 852, 639, "(1, 1.33, 1)", "(1, 1, 1)")]

@@ -86,9 +86,7 @@ namespace DressUp.Tests
 		public void WithTheLibraryFullSavingShowsTheFullPopupAndWritesNothing()
 		{
 			Start();
-			string dir = Path.Combine(Assets, "Resources", "Photo");
-			Directory.CreateDirectory(dir);
-			for (int i = 0; i < 20; i++) File.Copy(Path.Combine(Assets, "Resources", "cloth", "xie0.png"), Path.Combine(dir, i + ".jpg"));
+			SeedPhotos(10, 30);
 			Do("click Button_menu", "click Button4_baocun");
 
 			Assert.Equal("label: 装扮库已满，请清理 | button: 关闭", Popup());

@@ -88,16 +88,14 @@ namespace DressUp.Tests
 		public void TheLibraryListsAtMostTwentyPicturesAndDeletesByName()
 		{
 			Start();
-			string dir = Path.Combine(Assets, "Resources", "Photo");
-			Directory.CreateDirectory(dir);
-			for (int i = 10; i < 31; i++) File.Copy(Path.Combine(Assets, "Resources", "cloth", "xie0.png"), Path.Combine(dir, i + ".jpg"));
+			SeedPhotos(10, 31);
 			Do("click Button_menu", "click Button1_zhuangbanku");
 			Assert.Equal(20, Get<HandleLibraryScrollview>().iloadPictureTotalCount);
 			Assert.EndsWith("Library19=29/29", Slots());
 
 			Do("click Library1", "click Button_delete");
 			Assert.Equal(20, Photos().Length);
-			Assert.DoesNotContain(Path.Combine(dir, "11.jpg"), Photos());
+			Assert.DoesNotContain("11", Photos().Select(Name));
 		}
 
 		[Fact]

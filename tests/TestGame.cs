@@ -73,8 +73,14 @@ namespace DressUp.Tests
 
 		public static string[] Photos()
 		{
-			string dir = Path.Combine(Assets, "Resources", "Photo");
-			return Directory.GetFiles(dir, "*.jpg").OrderBy(f => f).ToArray();
+			return Directory.GetFiles(Path.Combine(Assets, "Resources", "Photo"), "*.jpg").OrderBy(f => f).ToArray();
+		}
+
+		/// <summary>Saved pictures named first to last - 1, as if taken earlier.</summary>
+		public static void SeedPhotos(int first, int last)
+		{
+			for (int i = first; i < last; i++)
+				File.Copy(Path.Combine(Assets, "Resources", "cloth", "xie0.png"), Path.Combine(Assets, "Resources", "Photo", i + ".jpg"));
 		}
 	}
 }
