@@ -111,7 +111,7 @@ namespace UnityEngine
 					return new TextAsset(File.ReadAllText(file)) { name = name };
 				case ".png": case ".jpg":
 					byte[] head = new byte[24];
-					using (FileStream fs = File.OpenRead(file)) fs.Read(head, 0, 24);
+					using (FileStream fs = File.OpenRead(file)) fs.ReadAtLeast(head, 24, false);
 					return new Texture2D(BigEndian(head, 16), BigEndian(head, 20)) { name = name };
 			}
 			return null;

@@ -1,6 +1,7 @@
 // Small replacement of the NGUI widgets the game's scripts use: only the members they call,
 // working on the widgets' state (no drawing).
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -67,7 +68,7 @@ public class UIButton : MonoBehaviour
 		set
 		{
 			mNormalSprite = value;
-			UISprite sp = tweenTarget != null ? tweenTarget.GetComponent<UISprite>() : GetComponentsInChildren<UISprite>(true).Length > 0 ? GetComponentsInChildren<UISprite>(true)[0] : null;
+			UISprite sp = tweenTarget != null ? tweenTarget.GetComponent<UISprite>() : GetComponentsInChildren<UISprite>(true).FirstOrDefault();
 			if (sp != null) sp.spriteName = value;
 		}
 	}
