@@ -18,6 +18,7 @@ namespace DressUp.Tests
 		/// <summary>A fresh start, the tutorial finished unless asked otherwise, with these prefs saved.</summary>
 		public static void Start(bool tutorial = false, params (string key, int value)[] prefs)
 		{
+			if (Assets != null) Directory.Delete(Path.GetDirectoryName(Assets), true);
 			string dir = Path.Combine(Path.GetTempPath(), "dressup-" + Path.GetRandomFileName());
 			Assets = Path.Combine(dir, "Assets");
 			string source = Path.Combine(Game.FindAssets(), "Resources");
