@@ -90,8 +90,8 @@ namespace DressUp.Host
 		/// <summary>The one active object of that name or path, else null.</summary>
 		public static GameObject Find(string path)
 		{
-			List<GameObject> found = Objects().Where(g => Matches(g, path)).ToList();
-			return found.Count == 1 ? found[0] : null;
+			Target(path, out GameObject go);
+			return go;
 		}
 
 		static string Target(string path, out GameObject go)
