@@ -118,8 +118,8 @@ public class DressGameControl : MonoBehaviour
                 {
                     SetVisible(goTaskTip,false);
                 }
-                // The butterflies are shown only while the current story node is JuQingNode2.
-                if(dut.currentTask.sjuqingName == "JuQingNode2" )
+                // The butterflies are shown only while a task of story node JuQingNode2 is played.
+                if(dut.GetEnterJuqing() && dut.currentTask.sjuqingName == "JuQingNode2" )
                 {
                     ShowHudie(true);
                 }

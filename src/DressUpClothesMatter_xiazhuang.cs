@@ -38,9 +38,7 @@ public class DressUpClothesMatter_xiazhuang : MonoBehaviour
 	{	
 		if(isVisible && uitShangyi == null)
 		{
-			// GameObject.Find only sees active objects, so an inactive "Sprite_xiayi" makes this
-			// throw.
-			uitShangyi = GameObject.Find("Sprite_xiayi").GetComponent<UISprite>();
+			uitShangyi = usp.transform.parent.FindChild("Sprite_xiayi").GetComponent<UISprite>();
 			string sshangyiliebie = uitShangyi.spriteName;
 			if(sshangyiliebie == "shangyi37" 
 				|| sshangyiliebie == "shangyi36" || sshangyiliebie == "shangyi35" || sshangyiliebie == "shangyi34" )

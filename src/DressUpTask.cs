@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Timers;
 using UnityEngine;
 public class DressUpTask : MonoBehaviour {
@@ -226,6 +227,13 @@ public class DressUpTask : MonoBehaviour {
 					Task t = (Task)tss.atask [j];
 					if (t.staskName == taskName) {
 						currentTask = t;
+						//任务开始时模特没穿衣服，清除上次的选择状态
+						ClothBaseCombination cbc = t.clothBaseCombination;
+						foreach (ClothSeries cs in new ClothSeries[]{cbc.csLianyiqun, cbc.csShangyiKuzi, cbc.csWaitaoKuzi, cbc.csXie}.Concat (t.ClothSeriess)) {
+							for (int k = 0; k < cs.ClothSelectStates.Length; k++) {
+								cs.ClothSelectStates [k].bselect = false;
+							}
+						}
 						SetTaskSceneBackground (tss.staskImg);
 						break;
 					}

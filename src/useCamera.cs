@@ -130,7 +130,7 @@ public class useCamera : MonoBehaviour
 			//清空视频缓存
 			webTex = null;
 			//将场景设置为禁用
-			Application.LoadLevel ("main");
+			Application.LoadLevel ("DressUp");
 			fanHui.gameObject.SetActive (true);
 			UI1.gameObject.SetActive (true);
 			paizhao.gameObject.SetActive (true);

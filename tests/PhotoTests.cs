@@ -68,7 +68,8 @@ namespace DressUp.Tests
 
 			Do("click xiangJiFanHui");
 			Assert.Null(useCamera.webTex);
-			Assert.Contains("[Error] Scene 'main' couldn't be loaded because it has not been added to the build settings.", Player.Log);
+			Assert.True(Shown("HomePage") && !Shown("Photo"));
+			Assert.Empty(Errors());
 		}
 
 		[Theory]

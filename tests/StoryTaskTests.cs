@@ -93,7 +93,22 @@ namespace DressUp.Tests
 			Assert.Equal("ui_juqing0", Texture("Texture_background"));
 			Assert.False(Shown("Hudie1"));
 			Assert.False(Get<DressUpMote>().goMoteCloth[1].activeSelf);
+			Do("click Button_back", "click Button_help");
+			Assert.False(Shown("Hudie1"));
 			Assert.Empty(Errors());
+		}
+
+		[Fact]
+		public void ATaskTakenAgainIsJudgedOnlyOnWhatIsWornNow()
+		{
+			Start();
+			Do("click Button_juqing", "click Story1/Button_hot11", "wait 15", "click Button_jieshou",
+				"click Button4", "click Button_fx8", "click Button7", "click Button_fx0",
+				"click Texture_background", "click Texture_background", "click Button_giveup",
+				"click Story1/Button_hot11", "wait 15", "click Button_jieshou", "click Texture_background", "click Button_submit");
+
+			Assert.Equal("ui_renwu2", Find("Texture_over").GetComponent<UISprite>().spriteName);
+			Assert.Equal(0, PlayerPrefs.GetInt("JuQingNode1_juQingNodeBt1"));
 		}
 
 		[Fact]

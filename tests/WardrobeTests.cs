@@ -70,6 +70,7 @@ namespace DressUp.Tests
 		[InlineData("4:23", "Sprite_shangyi Sprite_xiayi Sprite_xiayi1")]
 		[InlineData("4:32", "Sprite_shangyi Sprite_xiayi")]
 		[InlineData("2:22", "")]
+		[InlineData("2:22 3:3 3:3", "Sprite_xiayi1")]
 		[InlineData("2:10", "Sprite_xiayi Sprite_xiayi1")]
 		[InlineData("2:40", "Sprite_shangyi Sprite_xiayi Sprite_xiayi1")]
 		[InlineData("3:1", "Sprite_shangyi Sprite_xiayi Sprite_shangyi1")]
