@@ -127,8 +127,8 @@ namespace DressUp.Host
 			return sb.ToString();
 		}
 
-		/// <summary>The screen: state, visible panels, what can be tapped, labels, what the model
-		/// wears, the popup and the tutorial step.</summary>
+		/// <summary>The screen: state, visible panels, the screen size and the adapters' scales, what
+		/// can be tapped, labels, what the model wears, the popup and the tutorial step.</summary>
 		public static string Show()
 		{
 			StringBuilder sb = new StringBuilder();
@@ -140,6 +140,11 @@ namespace DressUp.Host
 			sb.Append("panels: ").Append(string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name))).Append('\n');
 			GameObject bg = GameObject.Find("Texture_background");
 			sb.Append("background: ").Append(bg.GetComponent<UITexture>().mainTexture.name).Append('\n');
+			GameObject kuang = GameObject.Find("Sprite_kuang");
+			sb.Append("screen: ").Append(Screen.width).Append('x').Append(Screen.height).Append(", scales: Texture_background ").Append(bg.transform.localScale)
+				.Append(" Mall ").Append(dgc.goMall.transform.localScale).Append(" Library ").Append(dgc.goDressLibrary.transform.localScale)
+				.Append(" Page0 ").Append(dgc.goAid.transform.Find("ScrollView_Aid/Grid/Page0").localScale)
+				.Append(kuang != null ? " Sprite_kuang " + kuang.transform.localScale : "").Append('\n');
 			List<GameObject> tappable = Objects().Where(g => g.activeInHierarchy && g.GetComponent<BoxCollider>() != null
 				&& g.GetComponent<MonoBehaviour>() != null && g.name != "Texture_background" && g.name != "mote" && g.transform.parent.name != "Mote").ToList();
 			sb.Append("buttons: ").Append(string.Join(" ", tappable.Select(g => Describe(g, tappable)))).Append('\n');

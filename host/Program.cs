@@ -1,5 +1,6 @@
-// The start: `dotnet run --project host [PREFS_FOLDER]`. Loads the game, then reads one command a
-// line from standard input and prints what the screen shows and what the scripts logged.
+// The start: `dotnet run --project host [PREFS_FOLDER [WIDTHxHEIGHT]]`. Loads the game on a screen of
+// that size (640x960 by default), then reads one command a line from standard input and prints
+// what the screen shows and what the scripts logged.
 using System;
 using System.IO;
 using UnityEngine;
@@ -12,6 +13,11 @@ namespace DressUp.Host
 		{
 			string assets = Game.FindAssets();
 			string prefs = args.Length > 0 ? Path.GetFullPath(args[0]) : Path.Combine(Path.GetDirectoryName(assets), "Persistent");
+			if (args.Length > 1)
+			{
+				string[] size = args[1].Split('x');
+				Screen.SetResolution(int.Parse(size[0]), int.Parse(size[1]), true);
+			}
 			Console.OutputEncoding = System.Text.Encoding.UTF8;
 			Game.Start(assets, prefs);
 			Console.Write(Game.Logged());
