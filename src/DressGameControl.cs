@@ -36,6 +36,8 @@ public class DressGameControl : MonoBehaviour
         // on.
         SetMoteCollideActive(false);
         DelegateEvent.SendDressUpState += SendDressUpState;
+        // A load of this scene starts as the launch does, not in the state of the scene left.
+        sDressUpState = DressUpState.Init;
         // Start from a blank screen so only the home page and main menu are shown at launch.
         HideAllObject();
         SetVisible(goHomePage,true);

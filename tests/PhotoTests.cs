@@ -69,6 +69,10 @@ namespace DressUp.Tests
 			Do("click xiangJiFanHui");
 			Assert.Null(useCamera.webTex);
 			Assert.True(Shown("HomePage") && !Shown("Photo"));
+			Do("click Button_menu");
+			Assert.True(Shown("Button2_zhaoxiang"));
+			Do("click Button2_zhaoxiang");
+			Assert.True(Shown("Photo") && useCamera.webTex.isPlaying);
 			Assert.Empty(Errors());
 		}
 
