@@ -101,7 +101,7 @@ public class DressUpBackground : MonoBehaviour {
         BoxCollider bc = GetComponent<BoxCollider>();
         UISprite sp = transform.GetChild(0).GetComponent<UISprite>();
         Vector4 v = sp.drawingDimensions;
-        bc.size = new Vector2(v.x,v.y);
+        bc.size = new Vector2(v.z-v.x,v.w-v.y);
 
     }
 

@@ -158,9 +158,7 @@ public class DressUpClothesMatterMove : MonoBehaviour {
 
 		for (int i = 0; i < xgs.Length; i++) {
 			XG vtemp = xgs[i];
-			// The stored local end position is assigned as a world position, so this matches the
-			// animated end only when parent space equals world space.
-			vtemp.trans.position = vtemp.vendPos;
+			vtemp.trans.localPosition = vtemp.vendPos;
 		}
 
 		bcurrentVisible = false;

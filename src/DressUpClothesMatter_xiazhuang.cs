@@ -32,13 +32,14 @@ public class DressUpClothesMatter_xiazhuang : MonoBehaviour
 	
 	/// <summary>
 	/// The lower underwear layer is never re-shown while "Sprite_xiayi" shows shangyi34 through
-	/// shangyi37. That check runs only on the first show, because uitShangyi is cached afterwards.
+	/// shangyi37; uitShangyi is found once and checked on every show.
 	/// </summary>
 	void SetNeiYiXia1Visible(bool isVisible)
 	{	
-		if(isVisible && uitShangyi == null)
+		if(isVisible)
 		{
-			uitShangyi = usp.transform.parent.FindChild("Sprite_xiayi").GetComponent<UISprite>();
+			if(uitShangyi == null)
+				uitShangyi = usp.transform.parent.FindChild("Sprite_xiayi").GetComponent<UISprite>();
 			string sshangyiliebie = uitShangyi.spriteName;
 			if(sshangyiliebie == "shangyi37" 
 				|| sshangyiliebie == "shangyi36" || sshangyiliebie == "shangyi35" || sshangyiliebie == "shangyi34" )

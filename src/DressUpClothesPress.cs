@@ -76,7 +76,7 @@ public class DressUpClothesPress : MonoBehaviour
 		BoxCollider boxcollide =this.GetComponent<BoxCollider>();
 		UISprite usp = this.transform.GetChild(0).GetComponent<UISprite>();
 		Vector4 vect = usp.drawingDimensions;
-		boxcollide.size = new Vector2(vect.x,vect.y);
+		boxcollide.size = new Vector2(vect.z-vect.x,vect.w-vect.y);
 	}
 	
 	

@@ -168,7 +168,7 @@ public class DressUpHomePageMove : MonoBehaviour {
 	{
 		for (int i = 0; i < imoveCount; i++) {
 			XG vtemp = xgs[i];
-			vtemp.trans.position = vtemp.vendPos;
+			vtemp.trans.localPosition = vtemp.vendPos;
 		}
 		bcurrentVisible = false;
 	}
@@ -179,7 +179,7 @@ public class DressUpHomePageMove : MonoBehaviour {
 			XG vtemp = xgs[i];
 			vtemp.trans.localPosition = vtemp.vinitPos;
 		}
-		bcurrentVisible = false;
+		bcurrentVisible = true;
 
 		// Resetting to start advances the tutorial from hint 10 to hint 0 when the tutorial is
 		// running.

@@ -90,10 +90,9 @@ public class DressUpLibrary : MonoBehaviour {
 
 		UITexture ut = t.GetComponent<UITexture>();
 
-		// Only the first two components of the drawing rectangle are used as the collider size.
 		Vector4 v4 = ut.drawingDimensions;
 
-		bc.size = new Vector2(v4.x,v4.y);
+		bc.size = new Vector2(v4.z-v4.x,v4.w-v4.y);
 
 
 

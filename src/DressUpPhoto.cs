@@ -78,7 +78,7 @@ public class DressUpPhoto : MonoBehaviour {
 		
 		Vector4 v4 = ut.drawingDimensions;
 		
-		bc.size = new Vector2(v4.x,v4.y);
+		bc.size = new Vector2(v4.z-v4.x,v4.w-v4.y);
 		
 		
 		

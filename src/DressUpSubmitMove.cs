@@ -165,7 +165,7 @@ public class DressUpSubmitMove : MonoBehaviour {
 	{
 		for (int i = 0; i < xgs.Length; i++) {
 			XG vtemp = xgs[i];
-			vtemp.trans.position = vtemp.vendPos;
+			vtemp.trans.localPosition = vtemp.vendPos;
 		}
 		bcurrentVisible = false;
 	}

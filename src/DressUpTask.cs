@@ -193,6 +193,9 @@ public class DressUpTask : MonoBehaviour {
 	}
 	//剧情对白加速
 	void SetJuqingSpeed(float speed){
+		// No dialogue has been started yet.
+		if (juqingDialog == null)
+			return;
 		UILabel ul = goTaskJuqingText.transform.GetComponent<UILabel> ();
 		ul.text = string.Empty;
 		CancelInvoke ("HandleJuqingDuiBai");
@@ -422,9 +425,8 @@ public bool GetTaskState(){
 		int icount = currentTask.ClothSeriess.Length;
 		bool orderJudge = true;
 		for (int i = 0; i < icount; i++) {
-			// b is still true at this point, so the loop stops after index 0 and only
-			// ClothSeriess[0] decides the result. An empty ClothSeriess leaves orderJudge true.
-			if(i > 0 && b){
+			// Each set is judged until one is fully worn. An empty ClothSeriess leaves orderJudge true.
+			if(i > 0 && orderJudge){
 				break;
 			}
 			orderJudge=true;

@@ -53,8 +53,7 @@ public class HandleLibraryScrollview : MonoBehaviour {
 	}
 
 	public void ClearLibraryPhoto(){
-		// The loop stops before index 19, so the last slot is left as it is.
-		for (int i=0; i<19; i++) {
+		for (int i=0; i<20; i++) {
 			ClearLibraryPhotoByIndex(i);
 		}
 	}

@@ -16,7 +16,7 @@ public class MainMenu : MonoBehaviour
 				UISprite us = transform.GetChild (0).GetComponent<UISprite> ();
 				Vector4 v = us.drawingDimensions;
 				if (name != "Button_menu") {
-						bc.size = new Vector2 (v.x, v.y);
+						bc.size = new Vector2 (v.z - v.x, v.w - v.y);
 				}
 				duxs = FindObjectOfType (typeof(DressUpXinshou)) as DressUpXinshou;
 		}

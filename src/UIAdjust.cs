@@ -110,7 +110,7 @@ public class UIAdjust : MonoBehaviour {
 			widthRatio = heightRatio;
 		}
 		
-		trans.localScale =  new Vector3(vOriginalScale.x*widthRatio*parentWidthRadio,vOriginalScale.y*widthRatio*ParentHeightRadio,1);
+		trans.localScale =  new Vector3(trans.localScale.x*widthRatio*parentWidthRadio,trans.localScale.y*widthRatio*ParentHeightRadio,1);
 	}
 
 	void HandleChildUI()

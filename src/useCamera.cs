@@ -126,7 +126,8 @@ public class useCamera : MonoBehaviour
 		//返回按钮-返回
 		if (this.gameObject.name == "xiangJiFanHui") {
 			//停止输出视频流
-			webTex.Stop ();
+			if (webTex != null)
+				webTex.Stop ();
 			//清空视频缓存
 			webTex = null;
 			//将场景设置为禁用
@@ -180,6 +181,8 @@ public class useCamera : MonoBehaviour
 		// fully drawn.
 		yield return new WaitForEndOfFrame ();
 		//获取手机屏幕大小
+		if (t != null)
+			Destroy (t);
 		t = new Texture2D (Screen.width, Screen.height);
 		//设置拍照矩形范围
 		t.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0, false);
@@ -195,11 +198,11 @@ public class useCamera : MonoBehaviour
 	//启动摄像头协程，这种方法常用来做打开设备的
 	public IEnumerator CallCamera ()
 	{
-		// Waits for the user's answer. If it is refused, no texture is made and webTex stays null,
-		// so the capture guards do nothing.
+		// Waits for the user's answer. If it is refused or there is no camera, no texture is made
+		// and webTex stays null, so the capture guards do nothing.
 		yield return Application.RequestUserAuthorization (UserAuthorization.WebCam);
 		
-		if (Application.HasUserAuthorization (UserAuthorization.WebCam)) {
+		if (Application.HasUserAuthorization (UserAuthorization.WebCam) && WebCamTexture.devices.Length > 0) {
 			//获取所有摄像头
 			WebCamDevice[] devices = WebCamTexture.devices;
 			//将当前设备名称获取
@@ -238,6 +241,8 @@ public class useCamera : MonoBehaviour
 			wp.ShowSavePictureNumberFull (true);
 			yield break;
 		}
+		if (t != null)
+			Destroy (t);
 		t = new Texture2D (Screen.width, Screen.height);
 		t.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0, false);
 		t.Apply ();

@@ -64,18 +64,18 @@ namespace DressUp.Tests
 		}
 
 		[Theory]
-		[InlineData(UIAdjust.UIAdjustType.Background, 852, 639, "(2, 1, 1)", "(1, 1, 1)")]
-		[InlineData(UIAdjust.UIAdjustType.NormalUI, 852, 639, "(0.5, 1, 1)", "(1, 1, 1)")]
-		[InlineData(UIAdjust.UIAdjustType.NormalUI, 426, 1278, "(1, 0.5, 1)", "(1, 1, 1)")]
-		[InlineData(UIAdjust.UIAdjustType.SpecificUI, 852, 639, "(1, 1.33, 1)", "(1, 1, 1)")]
-		[InlineData(UIAdjust.UIAdjustType.SpecificUI, 426, 1278, "(1.5, 1, 1)", "(1, 1, 1)")]
-		[InlineData(UIAdjust.UIAdjustType.Parent, 852, 639, "(2, 1, 1)", "(0.5, 1, 1)")]
-		[InlineData(UIAdjust.UIAdjustType.Parent, 426, 1278, "(1, 2, 1)", "(1, 0.5, 1)")]
+		[InlineData(UIAdjust.UIAdjustType.Background, 852, 639, "(2, 1, 1)", "(1, 2, 1)")]
+		[InlineData(UIAdjust.UIAdjustType.NormalUI, 852, 639, "(0.5, 1, 1)", "(1, 2, 1)")]
+		[InlineData(UIAdjust.UIAdjustType.NormalUI, 426, 1278, "(1, 0.5, 1)", "(1, 2, 1)")]
+		[InlineData(UIAdjust.UIAdjustType.SpecificUI, 852, 639, "(1, 1.33, 1)", "(1, 2, 1)")]
+		[InlineData(UIAdjust.UIAdjustType.SpecificUI, 426, 1278, "(1.5, 1, 1)", "(1, 2, 1)")]
+		[InlineData(UIAdjust.UIAdjustType.Parent, 852, 639, "(2, 1, 1)", "(0.5, 2, 1)")]
+		[InlineData(UIAdjust.UIAdjustType.Parent, 426, 1278, "(1, 2, 1)", "(1, 1, 1)")]
 		public void UIAdjustScalesByItsTypeFromTheLayoutToTheScreen(UIAdjust.UIAdjustType type, int width, int height, string scale, string childScale)
 		{
 			Bench(width, height);
 			GameObject go = Child("Panel", null, Vector3.one);
-			GameObject child = Child("Child", go, Vector3.one);
+			GameObject child = Child("Child", go, new Vector3(1, 2, 1));
 			UIAdjust a = go.AddComponent<UIAdjust>();
 			a.UIAT = type;
 			a.fFixedWidth = 426;
@@ -160,6 +160,34 @@ namespace DressUp.Tests
 				Assert.False(c.zhuCaiDan[0].parent.gameObject.activeSelf);
 			}
 			finally { ChekUIXG.isZCDShou = false; }
+		}
+
+		[Fact]
+		public void ThePanelSlidesSnapToTheirHiddenEndInTheirParentsSpace()
+		{
+			Bench(640, 960);
+			GameObject panels = new GameObject("Panels");
+			panels.transform.position = new Vector3(100, 50, 0);
+			Func<Transform> item = () => Child("Item", panels, Vector3.one).transform;
+			DressUpClothesPressMove press = panels.AddComponent<DressUpClothesPressMove>();
+			press.xgs = new[] { new DressUpClothesPressMove.XG { trans = item(), fxoffset = 10 } };
+			DressUpClothesMatterMove matter = panels.AddComponent<DressUpClothesMatterMove>();
+			matter.xgs = new[] { new DressUpClothesMatterMove.XG { trans = item(), fxoffset = 10 } };
+			DressUpSubmitMove submit = panels.AddComponent<DressUpSubmitMove>();
+			submit.xgs = Enumerable.Range(0, 2).Select(i => new DressUpSubmitMove.XG { trans = item(), fxoffset = 10 }).ToArray();
+			DressUpHomePageMove home = panels.AddComponent<DressUpHomePageMove>();
+			home.xgs = Enumerable.Range(0, 3).Select(i => new DressUpHomePageMove.XG { trans = item(), fxoffset = 10 }).ToArray();
+			Player.Frame();
+			matter.SetToEndPosition();
+			submit.SetToEndPosition();
+			home.ShowXG(false);
+
+			foreach (var (trans, end) in new[] { (press.xgs[0].trans, press.xgs[0].vendPos), (matter.xgs[0].trans, matter.xgs[0].vendPos),
+				(submit.xgs[0].trans, submit.xgs[0].vendPos), (home.xgs[2].trans, home.xgs[2].vendPos) })
+			{
+				Assert.NotEqual(Vector3.zero.ToString(), end.ToString());
+				Assert.Equal(end.ToString(), trans.localPosition.ToString());
+			}
 		}
 
 		[Fact]

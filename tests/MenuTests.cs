@@ -16,6 +16,7 @@ namespace DressUp.Tests
 			Start();
 			Do("click Button_menu");
 			Assert.True(Shown("Button1_zhuangbanku"));
+			Assert.Equal("(100, 100, 0)", Find("Button1_zhuangbanku").GetComponent<BoxCollider>().size.ToString());
 			Do("click Button_menu");
 			Assert.False(Shown("Button1_zhuangbanku"));
 
