@@ -150,7 +150,7 @@ namespace DressUp.Tests
 		[InlineData("JuQingNode1", "juQingNodeBt1", "lianyiqun8", false)]
 		[InlineData("JuQingNode1", "juQingNodeBt1", "lianyiqun8 xie0 -lianyiqun8", false)]
 		[InlineData("JuQingNode1", "juQingNodeBt1", "shangyi10 xiazhuang1 xie0", true)]
-		[InlineData("JuQingNode1", "juQingNodeBt1", "shangyi10 xie0", false)]
+		[InlineData("JuQingNode1", "juQingNodeBt1", "shangyi10 xiazhuang2 xie0", false)]
 		[InlineData("JuQingNode1", "juQingNodeBt2", "shangyi13 xiazhuang2 xie1", true)]
 		[InlineData("JuQingNode2", "juQingNodeBt3", "waitao1 xiazhuang1 xie0", true)]
 		[InlineData("JuQingNode2", "juQingNodeBt3", "waitao1 xie0", false)]
