@@ -11,10 +11,10 @@ public class AidUIControl : MonoBehaviour {
 	}
 
 	public UIRegionCon[] uirs;
-	private UITexture uisp;
+	private UITexture ut;
 	// Use this for initialization
 	void Start () {
-		uisp = GetComponent<UITexture>();
+		ut = GetComponent<UITexture>();
 	}
 	
 	// Update is called once per frame
@@ -27,7 +27,7 @@ public class AidUIControl : MonoBehaviour {
 	/// index must be within uirs.
 	/// </summary>
 	public void UpdateUISprite(int index){
-		uisp.SetDimensions(uirs[index].width, uirs[index].height);
+		ut.SetDimensions(uirs[index].width, uirs[index].height);
 		transform.localPosition = new Vector3(uirs[index].x,uirs[index].y,0);
 	}
 

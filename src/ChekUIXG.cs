@@ -12,13 +12,13 @@ public class ChekUIXG : MonoBehaviour {
 	public Transform[] yuLeTransform;
 	public Transform[] yunDongTransform;
 
-	private Vector3 v3 ;
-	private Vector3 v4 ;
-	private Vector3 v5 ;
-	private Vector3 v6 ;
-	private Vector3 v7 ;
-	private Vector3 v8 ;
-	private Vector3 v9 ;
+	private Vector3 vZhuCaiDan ;
+	private Vector3 vWeiShi ;
+	private Vector3 vJiJiu ;
+	private Vector3 vYuLe ;
+	private Vector3 vYunDong ;
+	private Vector3 vDaGong ;
+	private Vector3 vFuCaiDan ;
 	public Transform  qiShiWeiZhi;
 
 	public static bool isZCDShou = false;
@@ -32,13 +32,13 @@ public class ChekUIXG : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		ca = GameObject.Find("Camera").GetComponent<Camera>();
-		v3 = new Vector3 (0f,0f,0f);
-		v4 = new Vector3 (0f,0f,0f);
-		v5 = new Vector3 (0f,0f,0f);
-		v6 = new Vector3 (0f,0f,0f);
-		v7 = new Vector3 (0f,0f,0f);
-		v8 = new Vector3 (0f,0f,0f);
-		v9 = new Vector3 (0f,0f,0f);
+		vZhuCaiDan = new Vector3 (0f,0f,0f);
+		vWeiShi = new Vector3 (0f,0f,0f);
+		vJiJiu = new Vector3 (0f,0f,0f);
+		vYuLe = new Vector3 (0f,0f,0f);
+		vYunDong = new Vector3 (0f,0f,0f);
+		vDaGong = new Vector3 (0f,0f,0f);
+		vFuCaiDan = new Vector3 (0f,0f,0f);
 	}
 
 
@@ -66,15 +66,15 @@ public class ChekUIXG : MonoBehaviour {
 			for(int i = 0 ; i < zhuCaiDan.Length ; i++){
 				// A factor of deltaTime*5 moves a fixed fraction of the remaining distance each
 				// frame, so the motion slows as it nears the target and never quite lands on it.
-				v3.Set (zhuCaiDan [i].position.x,Mathf.Lerp (zhuCaiDan [i].position.y,1.25f - i * 0.17f ,Time.deltaTime * 5f),0);
-				zhuCaiDan[i].position = v3;
+				vZhuCaiDan.Set (zhuCaiDan [i].position.x,Mathf.Lerp (zhuCaiDan [i].position.y,1.25f - i * 0.17f ,Time.deltaTime * 5f),0);
+				zhuCaiDan[i].position = vZhuCaiDan;
 			}
 		} else {
 			for(int i = 0 ; i < zhuCaiDan.Length ; i++){
 				// Subtracting 0.2 before the lerp pushes each item down every frame on top of the
 				// easing, so closing is faster than the other menus and can undershoot 0.19.
-				v3.Set (zhuCaiDan [i].position.x,Mathf.Lerp (zhuCaiDan [i].position.y -0.2f,0.19f ,Time.deltaTime * 15f),0);
-				zhuCaiDan[i].position = v3;
+				vZhuCaiDan.Set (zhuCaiDan [i].position.x,Mathf.Lerp (zhuCaiDan [i].position.y -0.2f,0.19f ,Time.deltaTime * 15f),0);
+				zhuCaiDan[i].position = vZhuCaiDan;
 			}
 			// The parent is hidden once the next eased value would fall below 0.2; the extra 0.3
 			// offset makes this trigger earlier than the position alone would.
@@ -92,13 +92,13 @@ public class ChekUIXG : MonoBehaviour {
 		if (isDaGongShou) {
 			daGongTransform [0].parent.gameObject.SetActive (true);
 			for(int i = 0 ; i < daGongTransform.Length ; i++){
-				v8.Set (daGongTransform [i].position.x,Mathf.Lerp (daGongTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
-				daGongTransform[i].position = v8;
+				vDaGong.Set (daGongTransform [i].position.x,Mathf.Lerp (daGongTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
+				daGongTransform[i].position = vDaGong;
 			}
 		} else {
 			for(int i = 0 ; i < daGongTransform.Length ; i++){
-				v8.Set (daGongTransform [i].position.x,Mathf.Lerp (daGongTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
-				daGongTransform[i].position = v8;
+				vDaGong.Set (daGongTransform [i].position.x,Mathf.Lerp (daGongTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
+				daGongTransform[i].position = vDaGong;
 			}
 			// The parent is deactivated only after the first item is within about 0.01 of 0.19,
 			// which requires zero-length arrays never to reach this method because index 0 is
@@ -112,13 +112,13 @@ public class ChekUIXG : MonoBehaviour {
 		if (isWeiShiShou) {
 			weiShiTransform [0].parent.gameObject.SetActive (true);
 			for(int i = 0 ; i < weiShiTransform.Length ; i++){
-				v4.Set (weiShiTransform [i].position.x,Mathf.Lerp (weiShiTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
-				weiShiTransform[i].position = v4;
+				vWeiShi.Set (weiShiTransform [i].position.x,Mathf.Lerp (weiShiTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
+				weiShiTransform[i].position = vWeiShi;
 			}
 		} else {
 			for(int i = 0 ; i < weiShiTransform.Length ; i++){
-				v4.Set (weiShiTransform [i].position.x,Mathf.Lerp (weiShiTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
-				weiShiTransform[i].position = v4;
+				vWeiShi.Set (weiShiTransform [i].position.x,Mathf.Lerp (weiShiTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
+				weiShiTransform[i].position = vWeiShi;
 			}
 			if(Mathf.Lerp(weiShiTransform[0].position .y ,0.19f ,Time.deltaTime * 15f) < 0.2f){
 				weiShiTransform[0].parent.gameObject.SetActive (false);
@@ -129,13 +129,13 @@ public class ChekUIXG : MonoBehaviour {
 		if (isJiJiuShou) {
 			jiJiuTransform [0].parent.gameObject.SetActive (true);
 			for(int i = 0 ; i < jiJiuTransform.Length ; i++){
-				v5.Set (jiJiuTransform [i].position.x,Mathf.Lerp (jiJiuTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
-				jiJiuTransform[i].position = v5;
+				vJiJiu.Set (jiJiuTransform [i].position.x,Mathf.Lerp (jiJiuTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
+				jiJiuTransform[i].position = vJiJiu;
 			}
 		} else {
 			for(int i = 0 ; i < jiJiuTransform.Length ; i++){
-				v5.Set (jiJiuTransform [i].position.x,Mathf.Lerp (jiJiuTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
-				jiJiuTransform[i].position = v5;
+				vJiJiu.Set (jiJiuTransform [i].position.x,Mathf.Lerp (jiJiuTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
+				jiJiuTransform[i].position = vJiJiu;
 			}
 			if(Mathf.Lerp(jiJiuTransform[0].position .y ,0.19f ,Time.deltaTime * 15f) < 0.2f){
 				jiJiuTransform[0].parent.gameObject.SetActive (false);
@@ -146,13 +146,13 @@ public class ChekUIXG : MonoBehaviour {
 		if (isYuLeShou) {
 			yuLeTransform [0].parent.gameObject.SetActive (true);
 			for(int i = 0 ; i < yuLeTransform.Length ; i++){
-				v6.Set (yuLeTransform [i].position.x,Mathf.Lerp (yuLeTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
-				yuLeTransform[i].position = v6;
+				vYuLe.Set (yuLeTransform [i].position.x,Mathf.Lerp (yuLeTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
+				yuLeTransform[i].position = vYuLe;
 			}
 		} else {
 			for(int i = 0 ; i < yuLeTransform.Length ; i++){
-				v6.Set (yuLeTransform [i].position.x,Mathf.Lerp (yuLeTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
-				yuLeTransform[i].position = v6;
+				vYuLe.Set (yuLeTransform [i].position.x,Mathf.Lerp (yuLeTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
+				yuLeTransform[i].position = vYuLe;
 			}
 			if(Mathf.Lerp(yuLeTransform[0].position .y ,0.19f ,Time.deltaTime * 15f) < 0.2f){
 				yuLeTransform[0].parent.gameObject.SetActive (false);
@@ -164,13 +164,13 @@ public class ChekUIXG : MonoBehaviour {
 		if (isYunDongShou) {
 			yunDongTransform [0].parent.gameObject.SetActive (true);
 			for(int i = 0 ; i < yunDongTransform.Length ; i++){
-				v7.Set (yunDongTransform [i].position.x,Mathf.Lerp (yunDongTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
-				yunDongTransform[i].position = v7;
+				vYunDong.Set (yunDongTransform [i].position.x,Mathf.Lerp (yunDongTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
+				yunDongTransform[i].position = vYunDong;
 			}
 		} else {
 			for(int i = 0 ; i < yunDongTransform.Length ; i++){
-				v7.Set (yunDongTransform [i].position.x,Mathf.Lerp (yunDongTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
-				yunDongTransform[i].position = v7;
+				vYunDong.Set (yunDongTransform [i].position.x,Mathf.Lerp (yunDongTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
+				yunDongTransform[i].position = vYunDong;
 			}
 			if(Mathf.Lerp(yunDongTransform[0].position .y ,0.19f ,Time.deltaTime * 15f) < 0.2f){
 				yunDongTransform[0].parent.gameObject.SetActive (false);
@@ -182,13 +182,13 @@ public class ChekUIXG : MonoBehaviour {
 		if (isFuCaiDanShou) {
 			fuCaiDanTransform [0].parent.gameObject.SetActive (true);
 			for(int i = 0 ; i < fuCaiDanTransform.Length ; i++){
-				v9.Set (fuCaiDanTransform [i].position.x,Mathf.Lerp (fuCaiDanTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
-				fuCaiDanTransform[i].position = v9;
+				vFuCaiDan.Set (fuCaiDanTransform [i].position.x,Mathf.Lerp (fuCaiDanTransform [i].position.y,1.07f - i * 0.17f ,Time.deltaTime * 5f),0);
+				fuCaiDanTransform[i].position = vFuCaiDan;
 			}
 		} else {
 			for(int i = 0 ; i < fuCaiDanTransform.Length ; i++){
-				v9.Set (fuCaiDanTransform [i].position.x,Mathf.Lerp (fuCaiDanTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
-				fuCaiDanTransform[i].position = v9;
+				vFuCaiDan.Set (fuCaiDanTransform [i].position.x,Mathf.Lerp (fuCaiDanTransform [i].position.y,0.19f ,Time.deltaTime * 15f),0);
+				fuCaiDanTransform[i].position = vFuCaiDan;
 			}
 			// The 0.1 offset lets this menu hide slightly before its first item settles, unlike
 			// the other sub menus.

@@ -212,11 +212,11 @@ public class DressGameControl : MonoBehaviour
                 // returns null and this throws.
                 UISprite sp = goTaskOver.transform.FindChild("Texture_over").GetComponent<UISprite>();
                 DressUpTask dutt1 = FindObjectOfType(typeof(DressUpTask)) as DressUpTask;
-                bool bt = dutt1.GetTaskState();
-                if (bt)
+                bool bsuccess = dutt1.GetTaskState();
+                if (bsuccess)
                 {
                     UILabel ul = goTaskOver.transform.FindChild("Texture_comment").FindChild("Label").GetComponent<UILabel>();
-                    ul.text = dutt1.GetTaskOverMessage(bt);
+                    ul.text = dutt1.GetTaskOverMessage(bsuccess);
                     DressUpXinshou duxs = FindObjectOfType(typeof(DressUpXinshou)) as DressUpXinshou;
                     sp.spriteName = "ui_renwu1";
                     DressUpTaskRecord dutrr = FindObjectOfType(typeof(DressUpTaskRecord)) as DressUpTaskRecord;
@@ -232,7 +232,7 @@ public class DressGameControl : MonoBehaviour
                 else
                 {
                     UILabel ul = goTaskOver.transform.FindChild("Texture_comment").FindChild("Label").GetComponent<UILabel>();
-                    ul.text = dutt1.GetTaskOverMessage(bt);
+                    ul.text = dutt1.GetTaskOverMessage(bsuccess);
                     sp.spriteName = "ui_renwu2";
                     if (dutt1.currentTask.sjuqingName == "JuQingNode4" && dutt1.currentTask.staskName == "juQingNodeBt2")
                     {

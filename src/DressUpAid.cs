@@ -8,7 +8,7 @@ public class DressUpAid : MonoBehaviour {
 	// Use this for initialization
 	void Start () {	
         // Expects the progress component two levels up in the hierarchy.
-        duap = (DressUpAidProgress)transform.parent.parent.GetComponent<DressUpAidProgress>();
+        duap = transform.parent.parent.GetComponent<DressUpAidProgress>();
 	}
 
     /**

@@ -43,8 +43,7 @@ public class DressUpBackground : MonoBehaviour {
                     duxs.ShowXinShouTip(4);
                     // Requires an active object named Texture_content; GameObject.Find returns
                     // null otherwise.
-                    GameObject gotematter = GameObject.Find("Texture_content").gameObject;
-                    gotematter.SetActive(false);
+                    GameObject.Find("Texture_content").SetActive(false);
                 }
                 
                 return;

@@ -30,7 +30,7 @@ public class DressUpClothesMatter_faxing : MonoBehaviour {
         sspriteName = name.Substring(9, name.Length - 9);
         SetBoxCollideResize();
         dut = FindObjectOfType(typeof(DressUpTask)) as DressUpTask;
-        childUSp = transform.GetComponentInChildren<UISprite>() as UISprite;
+        childUSp = transform.GetComponentInChildren<UISprite>();
         dusl = FindObjectOfType(typeof(DressUpShowLevel)) as DressUpShowLevel;
         ResizeTexture();
 	}
@@ -58,9 +58,7 @@ public class DressUpClothesMatter_faxing : MonoBehaviour {
                 System.GC.Collect();
                 usp.gameObject.SetActive(true);
                 dusl.SetExistCondition(0, iexistCondition);
-                int iwidth = Mathf.RoundToInt(width);
-                int iheight = Mathf.RoundToInt(height);
-                usp.GetComponent<UITexture>().SetDimensions (iwidth, iheight);
+                usp.GetComponent<UITexture>().SetDimensions (width, height);
                 usp.transform.localPosition = new Vector3(-43.2f, 21.15f, 0);
                 dut.UpdateTaskState(childUSp.spriteName, usp.gameObject.activeSelf);
                 return;
@@ -88,9 +86,7 @@ public class DressUpClothesMatter_faxing : MonoBehaviour {
         }
         string fileContent = dut.HandleFaxing ("faxing"+sspriteName);
 
-        int iwidth2 = Mathf.RoundToInt(width);
-        int iheight2 = Mathf.RoundToInt(height);
-        usp.GetComponent<UITexture>().SetDimensions (iwidth2, iheight2);
+        usp.GetComponent<UITexture>().SetDimensions (width, height);
         
         usp.transform.localPosition = new Vector3(posX, -posY, 0);
         dut.UpdateTaskState (childUSp.spriteName, usp.gameObject.activeSelf);

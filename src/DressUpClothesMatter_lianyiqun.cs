@@ -29,7 +29,7 @@ public class DressUpClothesMatter_lianyiqun : MonoBehaviour
         sspriteName = name.Substring(9, name.Length - 9);
         SetBoxCollideResize();
         dut = FindObjectOfType(typeof(DressUpTask)) as DressUpTask;
-        childUSp = transform.GetComponentInChildren<UISprite>() as UISprite;
+        childUSp = transform.GetComponentInChildren<UISprite>();
         dusl = FindObjectOfType(typeof(DressUpShowLevel)) as DressUpShowLevel;
         ResizeTexture();
 	}
@@ -174,9 +174,7 @@ public class DressUpClothesMatter_lianyiqun : MonoBehaviour
             // Records level 1 as occupied by this item.
             dusl.SetExistCondition(1, iexistCondition);            
         }
-        int iwidth2 = Mathf.RoundToInt(width);
-        int iheight2 = Mathf.RoundToInt(height);
-        usp.GetComponent<UITexture>().SetDimensions(iwidth2, iheight2);
+        usp.GetComponent<UITexture>().SetDimensions(width, height);
         usp.transform.localPosition = new Vector3(posX, -posY, 0);
         // Task progress is not updated during the tutorial.
         if (!duxs.bxinShouJiaoXueTip)

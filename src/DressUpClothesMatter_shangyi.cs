@@ -30,7 +30,7 @@ public class DressUpClothesMatter_shangyi : MonoBehaviour
 		// a grid.
 		SetBoxCollideResize();
 		dut = FindObjectOfType(typeof(DressUpTask)) as DressUpTask;
-		childUSp = transform.GetComponentInChildren<UISprite>() as UISprite;
+		childUSp = transform.GetComponentInChildren<UISprite>();
 		dusl = FindObjectOfType(typeof(DressUpShowLevel)) as DressUpShowLevel;
 		ResizeTexture();
 	}
@@ -191,9 +191,7 @@ public class DressUpClothesMatter_shangyi : MonoBehaviour
 			dusl.SetExistCondition(2,iexistCondition);
 		}
 		// width/height keep the last loaded texture's size, so a pure toggle reuses it.
-		int itempWidth = Mathf.RoundToInt(width);
-		int itempHeight = Mathf.RoundToInt(height);
-		usp.GetComponent<UITexture>().SetDimensions(itempWidth,itempHeight);
+		usp.GetComponent<UITexture>().SetDimensions(width,height);
 		// posY is negated so the inspector value grows downward while NGUI's y grows upward.
 		usp.transform.localPosition = new Vector3(posX,-posY,0);
 		
@@ -230,13 +228,13 @@ public class DressUpClothesMatter_shangyi : MonoBehaviour
 	void ResizeTexture()
 	{
 		UIGrid ug = this.transform.parent.GetComponent<UIGrid>();
-		float iparentwidth = ug.cellWidth/ ug.cellHeight;
+		float fgridwh = ug.cellWidth/ ug.cellHeight;
 	
-		UISprite usp = this.transform.GetChild(0).GetComponent<UISprite>();
-		Vector4 vect = usp.drawingDimensions;
-		float includeUGwidth =  vect.z/vect.w;
+		UISprite sp = this.transform.GetChild(0).GetComponent<UISprite>();
+		Vector4 vect = sp.drawingDimensions;
+		float ftexturewh =  vect.z/vect.w;
 		float scale = 1;
-		if( iparentwidth > includeUGwidth)
+		if( fgridwh > ftexturewh)
 		{
 			scale = ug.cellHeight/vect.w;
 			
@@ -246,14 +244,14 @@ public class DressUpClothesMatter_shangyi : MonoBehaviour
 			scale = ug.cellWidth/vect.z;
 		}
 		
-		int iItemwidth = Mathf.RoundToInt(usp.width*scale*0.5f);
-		int iItemheight =Mathf.RoundToInt(usp.height *scale*0.5f);
+		int iItemwidth = Mathf.RoundToInt(sp.width*scale*0.5f);
+		int iItemheight =Mathf.RoundToInt(sp.height *scale*0.5f);
 			
-		usp.transform.localScale = Vector3.one*scale*0.5f;
+		sp.transform.localScale = Vector3.one*scale*0.5f;
 		// This one icon is drawn smaller, at 0.4 instead of 0.5.
 		if(this.name == "Button_fx10")
 		{
-			usp.transform.localScale = Vector3.one*scale*0.4f;
+			sp.transform.localScale = Vector3.one*scale*0.4f;
 		}
 	}
 }

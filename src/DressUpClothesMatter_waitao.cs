@@ -23,7 +23,7 @@ public class DressUpClothesMatter_waitao : MonoBehaviour
 		sspriteName = this.name.Substring(9,this.name.Length-9);
 		SetBoxCollideResize();
 		dut = FindObjectOfType(typeof(DressUpTask)) as DressUpTask;
-		childUSp = transform.GetComponentInChildren<UISprite>() as UISprite;
+		childUSp = transform.GetComponentInChildren<UISprite>();
 		dusl = FindObjectOfType(typeof(DressUpShowLevel)) as DressUpShowLevel;
 		ResizeTexture();
 	}
@@ -59,9 +59,7 @@ public class DressUpClothesMatter_waitao : MonoBehaviour
 			// 4 is this category's slot in the level display.
 			dusl.SetExistCondition(4,iexistCondition);
 		}
-		int itempWidth = Mathf.RoundToInt(width);
-		int itempHeight = Mathf.RoundToInt(height);
-		usp.GetComponent<UITexture>().SetDimensions(itempWidth,itempHeight);
+		usp.GetComponent<UITexture>().SetDimensions(width,height);
 		usp.transform.localPosition = new Vector3(posX,-posY,0);
 		dut.UpdateTaskState(childUSp.spriteName,usp.gameObject.activeSelf);
 		DressGameControl dgc = FindObjectOfType(typeof(DressGameControl)) as DressGameControl;
@@ -82,13 +80,13 @@ public class DressUpClothesMatter_waitao : MonoBehaviour
 	void ResizeTexture()
 	{
 		UIGrid ug = this.transform.parent.GetComponent<UIGrid>();
-		float iparentwidth = ug.cellWidth/ ug.cellHeight;
+		float fgridwh = ug.cellWidth/ ug.cellHeight;
 	
-		UISprite usp = this.transform.GetChild(0).GetComponent<UISprite>();
-		Vector4 vect = usp.drawingDimensions;
-		float includeUGwidth =  vect.z/vect.w;
+		UISprite sp = this.transform.GetChild(0).GetComponent<UISprite>();
+		Vector4 vect = sp.drawingDimensions;
+		float ftexturewh =  vect.z/vect.w;
 		float scale = 1;
-		if( iparentwidth > includeUGwidth)
+		if( fgridwh > ftexturewh)
 		{
 			scale = ug.cellHeight/vect.w;
 			
@@ -98,9 +96,9 @@ public class DressUpClothesMatter_waitao : MonoBehaviour
 			scale = ug.cellWidth/vect.z;
 		}
 		
-		int iItemwidth = Mathf.RoundToInt(usp.width*scale*0.5f);
-		int iItemheight =Mathf.RoundToInt(usp.height *scale*0.5f);
+		int iItemwidth = Mathf.RoundToInt(sp.width*scale*0.5f);
+		int iItemheight =Mathf.RoundToInt(sp.height *scale*0.5f);
 			
-		usp.transform.localScale = Vector3.one*scale*0.5f;
+		sp.transform.localScale = Vector3.one*scale*0.5f;
 	}
 }

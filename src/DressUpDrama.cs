@@ -115,9 +115,9 @@ public class DressUpDrama : MonoBehaviour {
 			DressUpTask dut = FindObjectOfType( typeof(DressUpTask) ) as DressUpTask;
 			goRelation.SetActive(!goRelation.activeSelf);
 
-			UILabel ul = goRelation.transform.FindChild("Label").GetComponent<UILabel>();
+			UILabel ulRelation = goRelation.transform.FindChild("Label").GetComponent<UILabel>();
 
-			ul.text = dut.GetTaskSeriesMessage(sJuqingName);
+			ulRelation.text = dut.GetTaskSeriesMessage(sJuqingName);
 
 
 		}

@@ -63,8 +63,8 @@ public class DressUpMote : MonoBehaviour {
 
         // Size is read before unloading unused assets, then applied at native size with a fixed
         // offset.
-        int iwidth = Mathf.RoundToInt(t.width);
-        int iheight = Mathf.RoundToInt(t.height);
+        int iwidth = t.width;
+        int iheight = t.height;
 
         
 

@@ -156,9 +156,9 @@ public class DressUpTask : MonoBehaviour {
         }else{
 			goTaskJieShou.SetActive (true);
 			CancelInvoke ("HandleJuqingDuiBai");
-			DressUpXinshou obj= FindObjectOfType (typeof(DressUpXinshou)) as DressUpXinshou;
-			if(obj != null){
-				obj.ShowXinShouTip(2);
+			DressUpXinshou duxs= FindObjectOfType (typeof(DressUpXinshou)) as DressUpXinshou;
+			if(duxs != null){
+				duxs.ShowXinShouTip(2);
 			}
 			
         }
@@ -256,10 +256,10 @@ public class DressUpTask : MonoBehaviour {
 	}
 	//设置纸片后的背景图
 	public void SetTaskSceneBackground(string backimage){
-		Texture2D tone =Resources.Load("ui_scene/"+backimage,typeof(Texture2D)) as Texture2D;
-        if(tone!=null)
+		Texture2D t2d =Resources.Load("ui_scene/"+backimage,typeof(Texture2D)) as Texture2D;
+        if(t2d!=null)
         {
-            goTaskSceneBackImage.GetComponent<UITexture>().mainTexture = tone;
+            goTaskSceneBackImage.GetComponent<UITexture>().mainTexture = t2d;
         }
     }
 	//显示评分孟版

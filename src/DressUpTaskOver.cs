@@ -57,7 +57,7 @@ public class DressUpTaskOver : MonoBehaviour
 			dut.SetTaskSceneBackground ("ui_juqing0");
 			dut.ShowPingFenMengBan (false);
             // The task state is read but not used afterwards.
-            bool big=dut.GetTaskState();
+            bool bsuccess=dut.GetTaskState();
 
             DressUpTaskRecord _DressUpTaskRecord = FindObjectOfType(typeof(DressUpTaskRecord)) as DressUpTaskRecord;
 

@@ -62,13 +62,13 @@ public class DressUpTaskRecord : MonoBehaviour {
 
 		// True only when the previous drama finished its third task; it unlocks the next drama and
 		// is reset at the end of every other iteration.
-		bool bisProcessing_ = false;//记录是否当前是低一个任务已经处理完了 
+		bool bpreviousDramaDone = false;//记录是否当前是低一个任务已经处理完了 
 		for(int i = 0;i < dramaTasks.Length;i++)
 		{
 			// A finished third task marks the whole drama complete, so all three tasks show the
 			// completed sprite and the reward clothes are granted.
-			DressUpDrama vDrama = dramaTasks[i].thirdTask.GetComponent<DressUpDrama>();
-			if(GetTaskHandleState(vDrama.sJuqingName, vDrama.sTaskName) == 1)
+			DressUpDrama vDramaThird = dramaTasks[i].thirdTask.GetComponent<DressUpDrama>();
+			if(GetTaskHandleState(vDramaThird.sJuqingName, vDramaThird.sTaskName) == 1)
 			{
 				dramaTasks[i].thirdTask.SetActive(true);
 				dramaTasks[i].secondTask.SetActive(true);
@@ -86,18 +86,18 @@ public class DressUpTaskRecord : MonoBehaviour {
 				thirdbtn.pressedSprite = "ui_juqing9";
 				thirdbtn.normalSprite = "ui_juqing9";
 
-                bisProcessing_ = true;
+                bpreviousDramaDone = true;
                 // This runs on every load for each completed drama, so the reward update must
                 // tolerate being repeated.
-                rc.UpdateClothOperateList(rc.GetXMLAwardCloth(vDrama.sJuqingName), true);//将奖励衣物提交状态更改
+                rc.UpdateClothOperateList(rc.GetXMLAwardCloth(vDramaThird.sJuqingName), true);//将奖励衣物提交状态更改
 
 				// Continue skips the reset below so the next drama sees that this one is complete.
 				continue;
 			}
-			else if(bisProcessing_||i == 0)
+			else if(bpreviousDramaDone||i == 0)
 			{
-				DressUpDrama vDrama2 = dramaTasks[i].secondTask.GetComponent<DressUpDrama>();
-				if(GetTaskHandleState(vDrama2.sJuqingName, vDrama2.sTaskName) == 1)
+				DressUpDrama vDramaSecond = dramaTasks[i].secondTask.GetComponent<DressUpDrama>();
+				if(GetTaskHandleState(vDramaSecond.sJuqingName, vDramaSecond.sTaskName) == 1)
 				{
 					dramaTasks[i].thirdTask.SetActive(true);
 					dramaTasks[i].secondTask.SetActive(true);
@@ -113,11 +113,10 @@ public class DressUpTaskRecord : MonoBehaviour {
 				}
 				else
 				{
-					DressUpDrama vDrama3 = dramaTasks[i].firstTask.GetComponent<DressUpDrama>();
-					int iret = GetTaskHandleState(vDrama3.sJuqingName, vDrama3.sTaskName);
+					DressUpDrama vDramaFirst = dramaTasks[i].firstTask.GetComponent<DressUpDrama>();
 					// With only the first task done, the second is revealed and only the first
 					// shows the completed look.
-					if(iret == 1)
+					if(GetTaskHandleState(vDramaFirst.sJuqingName, vDramaFirst.sTaskName) == 1)
 					{
 						dramaTasks[i].thirdTask.SetActive(false);
 						dramaTasks[i].secondTask.SetActive(true);
@@ -145,7 +144,7 @@ public class DressUpTaskRecord : MonoBehaviour {
 			}
 
 
-			bisProcessing_ = false;
+			bpreviousDramaDone = false;
 		}
 	}
 }

@@ -72,8 +72,8 @@ public class DressUpTaskSubmit : MonoBehaviour
 			dum.ResetCloth ();
 		} else if (name == "Button_clothesPress") {//整理服装
 			DelegateEvent.SendDressStateChange (DressUpState.ClothesPress);
-			DressUpClothesPressMove dudcs = FindObjectOfType (typeof(DressUpClothesPressMove)) as DressUpClothesPressMove;
-			dudcs.ShowXG ();
+			DressUpClothesPressMove ducpm = FindObjectOfType (typeof(DressUpClothesPressMove)) as DressUpClothesPressMove;
+			ducpm.ShowXG ();
 			DressUpSubmitMove dusm = FindObjectOfType (typeof(DressUpSubmitMove)) as DressUpSubmitMove;
 			dusm.HideXG (false);
 		} else if (name == "Button_tip") {

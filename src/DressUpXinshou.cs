@@ -135,7 +135,7 @@ public class DressUpXinshou : MonoBehaviour {
 
   // 让3D衣橱可见
 	public void ShowXinshouYincang(bool isvisible){
-		for (int z=goXinShouYinCang.Length,i=0; i<z; i++) {
+		for (int icount=goXinShouYinCang.Length,i=0; i<icount; i++) {
 			if(goXinShouYinCang[i]!=null)
 				goXinShouYinCang[i].SetActive(isvisible);
 		}

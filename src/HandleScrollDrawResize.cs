@@ -33,18 +33,18 @@ public class HandleScrollDrawResize : MonoBehaviour {
 		if (target==null) {
 			return;
 		}
-		Vector3 v3=target.localScale;
-		Vector3 siv3=transform.localScale;
+		Vector3 vtargetScale=target.localScale;
+		Vector3 vselfScale=transform.localScale;
 
 		if (target2==null) {
 			return;
 		}
-		Vector3 v4=target2.localScale;
-		float fw=v3.x*v4.x;
-		float fh=v3.y*v4.y;
+		Vector3 vtarget2Scale=target2.localScale;
+		float fw=vtargetScale.x*vtarget2Scale.x;
+		float fh=vtargetScale.y*vtarget2Scale.y;
 		// The y scale becomes the combined width/height ratio and z becomes the combined width.
 		// For example, scales (2,3) and (1,1) give y = 2/3 and z = 2.
-		transform.localScale=new Vector3(siv3.x,fw/fh,fw);
+		transform.localScale=new Vector3(vselfScale.x,fw/fh,fw);
 
 		// 使用滚动条类型，让对应的数值和缩放比统一帧率
 		if (bCanUseMoveType==true) {
@@ -53,8 +53,7 @@ public class HandleScrollDrawResize : MonoBehaviour {
 				UIGrid ug=transform.GetChild(0).GetComponent<UIGrid>();
 				// Uses the scale read before the assignment above. It runs once and then clears
 				// its flag, so a repeated resize does not rescale the cells again.
-				int watch=Mathf.RoundToInt(ug.cellHeight/siv3.y*siv3.x);
-				ug.cellHeight=watch;
+				ug.cellHeight=Mathf.RoundToInt(ug.cellHeight/vselfScale.y*vselfScale.x);
 				ug.Reposition();
 			}
 		}

@@ -101,8 +101,8 @@ public class ReadConfig : MonoBehaviour
 				XmlDocument xmlDoc = new XmlDocument ();
 				xmlDoc.XmlResolver = null;
 				// 解析xml文件
-				xmlDoc.LoadXml (ta.text.ToString ().Trim ());
-				if (ta.text.ToString () != string.Empty) {
+				xmlDoc.LoadXml (ta.text.Trim ());
+				if (ta.text != string.Empty) {
 						bloadXMLStart = true;
 				}
 				// 		 读取所有TaskSeries
@@ -114,8 +114,8 @@ public class ReadConfig : MonoBehaviour
 								// 	 每个TaskSeries
 								TaskSeriess ts = new TaskSeriess ();
                             
-								//  每个TaskSeries的schar
-								string schar = xnts.Attributes [sTaskSeriesName].Value;
+								//  每个TaskSeries的sname
+								string sname = xnts.Attributes [sTaskSeriesName].Value;
 				
 								//  每个TaskSeries的stitle
 								string stitle = xnts.Attributes [sTaskSeriesTitle].Value;
@@ -128,7 +128,7 @@ public class ReadConfig : MonoBehaviour
 								string simg = xnts.Attributes [sTaskSeriesTaskImg].Value;
 								UpdateClothOperateList (sAwardClothName, false);
 				
-								ts.staskSeriesName = schar;
+								ts.staskSeriesName = sname;
 								ts.stitle = stitle;
 								ts.staskTipText = sText;
 								ts.sawardClothName = sAwardClothName;
@@ -156,7 +156,7 @@ public class ReadConfig : MonoBehaviour
 										t.ssuccessText = ssuccess;
 										t.sfailText = sfail;
 										// 当前任务所属剧情
-										t.sjuqingName = schar;
+										t.sjuqingName = sname;
 										// 当前任务所属剧情的芭蕾舞场景
 										t.staskBackgroundImg = simg;
 										
@@ -363,13 +363,13 @@ public class ReadConfig : MonoBehaviour
 				int indexStart = 0;
 				int indexNext = 0;
 				while (true) {
-						string str1 = str.Substring (indexStart);
-						indexNext = str1.IndexOf (toRep);
+						string srest = str.Substring (indexStart);
+						indexNext = srest.IndexOf (toRep);
 						if (indexNext == -1) {
-								strbu.Append (str1);
+								strbu.Append (srest);
 								break;
 						} else {
-								strbu.Append (str1.Substring (0, indexNext)).Append (strRep);
+								strbu.Append (srest.Substring (0, indexNext)).Append (strRep);
 						}	
 			
 						indexStart = indexStart + indexNext + toRep.Length;

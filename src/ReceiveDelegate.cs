@@ -69,11 +69,11 @@ public class ReceiveDelegate : MonoBehaviour
 				GameObject goback = gameObject.transform.FindChild ("TextureBottom1").FindChild ("Scroll View_TextureBottom").FindChild ("TextureBottom").gameObject;
 				goback.SetActive (false);
 		
-				GameObject gomote = gameObject.transform.FindChild ("TextureBottom1").FindChild ("Scroll ViewBottom").FindChild ("Sprite_mote_men").gameObject;
-				gomote.SetActive (false);
+				GameObject gomoteMen = gameObject.transform.FindChild ("TextureBottom1").FindChild ("Scroll ViewBottom").FindChild ("Sprite_mote_men").gameObject;
+				gomoteMen.SetActive (false);
 		
-				GameObject gomote1 = gameObject.transform.FindChild ("TextureBottom1").FindChild ("Scroll ViewBottom").FindChild ("Sprite_mote_women").gameObject;
-				gomote1.SetActive (false);
+				GameObject gomoteWomen = gameObject.transform.FindChild ("TextureBottom1").FindChild ("Scroll ViewBottom").FindChild ("Sprite_mote_women").gameObject;
+				gomoteWomen.SetActive (false);
 	}
 				
 		#endregion

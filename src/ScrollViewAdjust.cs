@@ -19,7 +19,7 @@ public class ScrollViewAdjust : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        float a = Screen.width / fFixedWidth;
-        float b = Screen.height / fFixedHeight;
+        float fscaleX = Screen.width / fFixedWidth;
+        float fscaleY = Screen.height / fFixedHeight;
     }
 }

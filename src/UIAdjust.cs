@@ -86,8 +86,8 @@ public class UIAdjust : MonoBehaviour {
 
 	void HandleBackground()
 	{
-		float widthRatio = (float)Screen.width / fFixedWidth;
-		float heightRatio = (float)Screen.height / fFixedHeight;
+		float widthRatio = Screen.width / fFixedWidth;
+		float heightRatio = Screen.height / fFixedHeight;
 		
 		float x = vOriginalScale.x * widthRatio;
 		float y = vOriginalScale.y * heightRatio;
@@ -102,7 +102,7 @@ public class UIAdjust : MonoBehaviour {
 	void HandleNormalUI(Transform trans, float parentWidthRadio, float ParentHeightRadio)
 	{
 		float widthRatio = Screen.width / fFixedWidth;
-		float heightRatio = (float)Screen.height / fFixedHeight;
+		float heightRatio = Screen.height / fFixedHeight;
 		
 		// Take the smaller ratio so the element fits both dimensions without distortion.
 		if(widthRatio>heightRatio)

@@ -21,7 +21,7 @@ public class useCamera : MonoBehaviour
 	public GameObject xiangKuang;
 	public GameObject xiangPian;
 	/// <summary>
-	/// Static capture shared by PaiZhao and getTexture2d, which encodes whatever was captured last.
+	/// Static capture shared by PaiZhao and SaveTexture2d, which encodes whatever was captured last.
 	/// </summary>
 	private static Texture2D t;
 	public GameObject qiu;
@@ -58,7 +58,7 @@ public class useCamera : MonoBehaviour
 		//调用摄像头设备启动协程
 		StartCoroutine (CallCamera ());
 
-		StartCoroutine (WaitAndPrint (1.0f));
+		StartCoroutine (WaitAndShowButtons (1.0f));
 
 	}
 	//关闭摄像头，退出当前场景
@@ -93,7 +93,7 @@ public class useCamera : MonoBehaviour
 	{
 	
 		//调用协程方法
-		StartCoroutine (getTexture2d ());
+		StartCoroutine (SaveTexture2d ());
 	
 		//重新开始接收视频
 		webTex.Play ();
@@ -111,7 +111,7 @@ public class useCamera : MonoBehaviour
 			//调用摄像头设备启动协程
 			StartCoroutine (CallCamera ());
 
-			StartCoroutine (WaitAndPrint (1.0f));
+			StartCoroutine (WaitAndShowButtons (1.0f));
 		
 		}
 	
@@ -138,7 +138,7 @@ public class useCamera : MonoBehaviour
 		}
 		//保存按钮【保存照片按钮】
 		if (this.gameObject.name == "baoCun") {
-			StartCoroutine (getTexture2d ());
+			StartCoroutine (SaveTexture2d ());
 			xiangKuang.gameObject.SetActive (false);
 			xiangPian.gameObject.SetActive (false);
 			webTex.Play ();
@@ -162,7 +162,7 @@ public class useCamera : MonoBehaviour
 		}
 	}
 
-	IEnumerator WaitAndPrint( float waitTime)
+	IEnumerator WaitAndShowButtons( float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
 		goReback.SetActive (true);
@@ -215,7 +215,7 @@ public class useCamera : MonoBehaviour
 
 	}
 	//将图片保存到指定路径
-	IEnumerator getTexture2d ()
+	IEnumerator SaveTexture2d ()
 	{
 		yield return new WaitForEndOfFrame ();
 		//图片转bit[]
@@ -246,7 +246,7 @@ public class useCamera : MonoBehaviour
 		t = new Texture2D (Screen.width, Screen.height);
 		t.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0, false);
 		t.Apply ();
-		StartCoroutine (getTexture2d ());
+		StartCoroutine (SaveTexture2d ());
 	}
 
 	//停止摄像头
